@@ -26,11 +26,11 @@ namespace DAM
                 cfg.AddCommand<UpdateCommand>("update").WithDescription("Updates all addons.");
                 // Examples only show up in help output; they do not change parsing.
                 cfg.AddCommand<SearchCommand>("search").WithDescription("Search for a package by name.")
-                    .WithExample(["dam", "search", "DBM"]);
+                    .WithExample(["search", "DBM"]);
                 cfg.AddCommand<InstallCommand>("install").WithDescription("Install a package by name.")
-                    .WithExample(["dam", "install", "DBM"]);
+                    .WithExample(["install", "DBM"]);
                 cfg.AddCommand<RemoveCommand>("remove").WithDescription("Remove an installed package by name.")
-                    .WithExample(["dam", "remove", "DBM"]);
+                    .WithExample(["remove", "DBM"]);
                 cfg.AddCommand<BackupCommand>("backup").WithDescription("Backups all installed addons and your interface config to a zip file.");
                 cfg.AddCommand<RestoreCommand>("restore").WithDescription("Restores all installed addons and your interface config from a zip file.");
             });

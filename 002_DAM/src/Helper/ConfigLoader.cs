@@ -5,7 +5,7 @@ namespace DAM.Helper;
 
 public static class ConfigLoader
 {
-    private static DAMConfig Config { get; set; } = null;
+    public static DAMConfig Config { get; set; } = null;
 
     public static void TryLoad()
     {
@@ -26,6 +26,12 @@ public static class ConfigLoader
         // The null-forgiving operator only silences the compiler; JSON that deserializes to null
         // still leaves Config null.
         Config = JsonConvert.DeserializeObject<DAMConfig>(content)!;
+    }
+
+    public static void Save()
+    {
+        Directory.CreateDirectory(Path.GetDirectoryName(GetConfigPath()));
+        File.WriteAllText(GetConfigPath(), JsonConvert.SerializeObject(Config));
     }
 
     /// <summary>

@@ -1,0 +1,5 @@
+namespace JsonModel;
+
+internal class DocumentJson
+{
+}
