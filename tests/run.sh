@@ -2,7 +2,7 @@
 # Runs the built dam as a user would, against a temp game folder and a served repository folder.
 cd "$(dirname "$0")/.."
 t=$(mktemp -d)
-dotnet build -o $t/bin >/dev/null || exit 1
+dotnet build -v q -o $t/bin || exit 1
 export XDG_CONFIG_HOME=$t/cfg
 mkdir -p $t/cfg $t/game/WTF $t/repo/DBM
 echo cfg >$t/game/WTF/Config.wtf
