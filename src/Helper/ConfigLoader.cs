@@ -42,7 +42,7 @@ public static class ConfigLoader
         return Path.Combine(
             Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData),
             "quavotro-addon-manager",
-            "config.lx"
+            "config.json"
             );
     }
 }
